@@ -40,16 +40,16 @@ public class TaskTime : MonoBehaviour
             // Only type 1 tasks still below their target and not yet rewarded gain a minute.
             if (Common.mTaskData[i].taskType == 1 && Common.mTaskData[i].everyDayTime < Common.mTaskData[i].Accumulativetime && Common.mTaskData[i].isreward == 0)
             {
+                Common.mTaskData[i].everyDayTime += 1;
                 
                 if (UIManager.Instance.IsPopupInStack("CurrencyPopup") &&
                   uicurrency.currentPopupType == UICurrencyPopup.ShopPopupTypes.Diamonds)
                 {
                     // items is indexed by the same i as mTaskData, so the two must line up. The
-                    // text shows the value from before the increment.
+                    // text shows the minutes with this one added.
                     items[i].SetTaskText(1, Common.mTaskData[i].everyDayTime.ToString(), Common.mTaskData[i].Accumulativetime.ToString());
                 }
                 
-                Common.mTaskData[i].everyDayTime += 1;
                 uicurrency.TaskCheck();
                 PlayerPrefs.SetString("Crazy Racing：Most Wanted:TaskData" + i.ToString(), Common.mTaskData[i].ToString());
             }
@@ -85,7 +85,7 @@ public class TaskTime : MonoBehaviour
                 mtime = System.DateTime.Now;
                 // Stamping today marks fresh defaults as current, so TaskTimeFunction does not
                 // reset them at once.
-                PlayerPrefs.SetString("Crazy Racing：Most Wanted:TaskTimeUpdateTime", mtime.Day.ToString());
+                PlayerPrefs.SetString("Crazy Racing：Most Wanted:TaskTimeUpdateTime", mtime.ToString("yyyy-MM-dd"));
             }
         }
         TaskTimeFunction();
@@ -99,19 +99,18 @@ public class TaskTime : MonoBehaviour
         {
             string str = PlayerPrefs.GetString("Crazy Racing：Most Wanted:TaskTimeUpdateTime");
 
-            // Only the day of the month is compared. A save from the 5th is not reset on the 5th
-            // of a later month.
-            if (str != mtime.Day.ToString())
+            // The whole date is compared, so a save from the 5th is reset on the 5th of a later month.
+            if (str != mtime.ToString("yyyy-MM-dd"))
             {
                 TaskUpdate(0);
-                PlayerPrefs.SetString("Crazy Racing：Most Wanted:TaskTimeUpdateTime", mtime.Day.ToString());
+                PlayerPrefs.SetString("Crazy Racing：Most Wanted:TaskTimeUpdateTime", mtime.ToString("yyyy-MM-dd"));
             }
 
         }
         else
         {
             TaskUpdate(0);
-            PlayerPrefs.SetString("Crazy Racing：Most Wanted:TaskTimeUpdateTime", mtime.Day.ToString());
+            PlayerPrefs.SetString("Crazy Racing：Most Wanted:TaskTimeUpdateTime", mtime.ToString("yyyy-MM-dd"));
         }
     }
     /// <summary>
