@@ -45,15 +45,12 @@ public class TaskData : System.Object
     /// </summary>
     public override string ToString()
     {
-        string str = "";
-        str = id + "," +
+        return id + "," +
                    taskType + "," +
                    getType + "," +
                    everyDayTime + "," +
                    Accumulativetime + "," +
                    rewardCount + "," +
                    isreward;
-        return str;
-
     }
 }
